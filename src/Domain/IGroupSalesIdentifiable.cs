@@ -1,0 +1,10 @@
+namespace Calrevel.Web.Domain
+{
+    /// <summary>
+    /// Entity identified by a string Code.
+    /// </summary>
+    public interface IGroupSalesIdentifiable
+    {
+        string Code { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Calrevel.Web.Domain
+{
+    /// <summary>
+    /// Entity identified by a string ID.
+    /// </summary>
+    public interface IIdentifiable
+    {
+        string ID { get; set; }
+    }
+}
