@@ -36,9 +36,9 @@ namespace Calrevel.Web.Validation
 
         public string GetClientValidationHtmlAttributes()
         {
-            // Only the message is emitted; the client-side bounds come from the min and max
-            // validators' attributes.
-            return string.Format("data-val-range=\"{0}\"", GetErrorMessage());
+            // The client-side bounds come from the min and max validators' attributes.
+            return string.Format("data-val-range=\"{0}\" {1} {2}", GetErrorMessage(),
+                _minValueValidator.GetClientValidationHtmlAttributes(), _maxValueValidator.GetClientValidationHtmlAttributes());
         }
     }
 }
