@@ -27,7 +27,8 @@ namespace Calrevel.Web
 
         private static string ConvertToString<T>(T defaultValue)
         {
-            return Convert.ToString(defaultValue);
+            // A boolean default is written in the file's own words, so it reads back unchanged.
+            return defaultValue is bool ? ((bool)(object)defaultValue ? "YES" : "NO") : Convert.ToString(defaultValue);
         }
 
         private static T ConvertConfigValueToType<T>(string configStringValue)
