@@ -55,8 +55,7 @@ namespace Calrevel.Common
         {
             Dictionary<string, string> section;
             string value;
-            if (sectionName != null && settingName != null
-                && sections.TryGetValue(sectionName, out section) && section.TryGetValue(settingName, out value))
+            if (sections.TryGetValue(sectionName, out section) && section.TryGetValue(settingName, out value))
             {
                 return value;
             }
