@@ -7,9 +7,7 @@ namespace Calrevel.Web.Validation
     /// </summary>
     public class EmailValidator : RegexValidator
     {
-        private static readonly Regex EmailRegex = new Regex(
-            @"^[^@\s]+@[^@\s.]+(\.[^@\s.]+)+$",
-            RegexOptions.Compiled | RegexOptions.IgnoreCase);
+        private static readonly Regex EmailRegex = new Regex(@"^[^@\s]+@[^@\s.]+(\.[^@\s.]+)+$");
 
         public EmailValidator()
             : base(EmailRegex, Web.Localisation.Validation.InvalidEmailMessage)
