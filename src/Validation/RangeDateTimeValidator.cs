@@ -23,8 +23,8 @@ namespace Calrevel.Web.Validation
         /// Uses one format for both bounds, so the min and max in the message are shown the same
         /// way.
         /// </summary>
-        public RangeDateTimeValidator(DateTime minDateTime, DateTime maxDateTime, string fieldName, string dateTimeFormat = null, string errorMessage = null, bool isOptional = true)
-            : this (minDateTime, maxDateTime, fieldName, dateTimeFormat, dateTimeFormat, errorMessage, isOptional)
+        public RangeDateTimeValidator(DateTime minDateTime, DateTime maxDateTime, string fieldName, string dateTimeFormat = null, string errorMessage = null, bool isRequired = true)
+            : this (minDateTime, maxDateTime, fieldName, dateTimeFormat, dateTimeFormat, errorMessage, isRequired)
         { }
 
         public RangeDateTimeValidator(DateTime minDateTime, DateTime maxDateTime, string fieldName, string minDateTimeFormat, string maxDateTimeFormat, string errorMessage, bool isRequired = true)
