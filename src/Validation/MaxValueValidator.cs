@@ -36,8 +36,9 @@ namespace Calrevel.Web.Validation
 
         public string GetClientValidationHtmlAttributes()
         {
-            // Sets both the HTML max attribute and the unobtrusive range max, from the same value.
-            return string.Format("max={0} data-val-range-max={0}", _maxValue);
+            // Sets the unobtrusive range message, and both the HTML max attribute and the range
+            // max from the same value.
+            return string.Format("data-val-range=\"{1}\" max={0} data-val-range-max={0}", _maxValue, GetErrorMessage());
         }
     }
 }

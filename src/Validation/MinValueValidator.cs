@@ -36,8 +36,9 @@ namespace Calrevel.Web.Validation
 
         public string GetClientValidationHtmlAttributes()
         {
-            // Sets both the HTML min attribute and the unobtrusive range min, from the same value.
-            return String.Format("min={0} data-val-range-min={0}", _minValue);
+            // Sets the unobtrusive range message, and both the HTML min attribute and the range
+            // min from the same value.
+            return String.Format("data-val-range=\"{1}\" min={0} data-val-range-min={0}", _minValue, GetErrorMessage());
         }
     }
 }

@@ -36,9 +36,9 @@ namespace Calrevel.Web.Validation
 
         public string GetClientValidationHtmlAttributes()
         {
-            // The client-side bounds come from the min and max validators' attributes.
-            return string.Format("data-val-range=\"{0}\" {1} {2}", GetErrorMessage(),
-                _minValueValidator.GetClientValidationHtmlAttributes(), _maxValueValidator.GetClientValidationHtmlAttributes());
+            // One range message with both bounds, each as the HTML attribute and the range bound.
+            return string.Format("data-val-range=\"{0}\" min={1} data-val-range-min={1} max={2} data-val-range-max={2}",
+                GetErrorMessage(), _minValue, _maxValue);
         }
     }
 }
