@@ -13,13 +13,13 @@ namespace Calrevel.Web
         /// </summary>
         public static IEnumerable<TEnum> TryParseAll<TEnum>(this IEnumerable<string> input) where TEnum : struct
         {
-            var defaultEnum = default(TEnum);
+            var parsedValue = default(TEnum);
 
             // Each parsed value goes into the shared variable and is read straight after, so the
             // result must be enumerated in order and only once per item.
             IEnumerable<TEnum> results = input
-                .Where(s => System.Enum.TryParse(s, true, out defaultEnum))
-                .Select(s => defaultEnum);
+                .Where(s => System.Enum.TryParse(s, true, out parsedValue))
+                .Select(s => parsedValue);
             return results;
         }
     }

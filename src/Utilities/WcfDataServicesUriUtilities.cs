@@ -13,11 +13,11 @@ namespace Calrevel.Web.Utilities
     {
         public static bool GetBooleanQueryStringParamValue(string paramName, bool defaultIfMissing = false)
         {
-            var html = GetQueryStringParamValue(paramName);
-            if (html == null) return defaultIfMissing;
+            var paramValue = GetQueryStringParamValue(paramName);
+            if (paramValue == null) return defaultIfMissing;
             // Only a case-insensitive "true" counts; "1", "yes" or an empty value give false, not
             // the default.
-            return "true".Equals(html, StringComparison.OrdinalIgnoreCase);
+            return "true".Equals(paramValue, StringComparison.OrdinalIgnoreCase);
         }
 
         public static string GetQueryStringParamValue(string paramName)

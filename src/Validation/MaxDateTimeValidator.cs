@@ -30,11 +30,11 @@ namespace Calrevel.Web.Validation
         public bool IsValid(object propertyValue)
         {
             // Null or non-DateTime input yields an empty nullable and is treated as valid.
-            var maxDateTime = propertyValue as DateTime?;
-            if (!maxDateTime.HasValue)
+            var value = propertyValue as DateTime?;
+            if (!value.HasValue)
                 return true;
 
-            return maxDateTime.Value <= _maxDateTime;
+            return value.Value <= _maxDateTime;
         }
 
         public string GetClientValidationHtmlAttributes()
