@@ -17,10 +17,9 @@ namespace Calrevel.Web
 
             // Each parsed value goes into the shared variable and is read straight after, so the
             // result must be enumerated in order and only once per item.
-            IEnumerable<TEnum> results = input
+            return input
                 .Where(s => System.Enum.TryParse(s, true, out parsedValue))
                 .Select(s => parsedValue);
-            return results;
         }
     }
 }

@@ -28,7 +28,7 @@ namespace Calrevel.Web
         /// </summary>
         public static T FromJson<T>(this string jsonString)
         {
-            using (var stream = new System.IO.MemoryStream(UTF8Encoding.UTF8.GetBytes(jsonString)))
+            using (var stream = new System.IO.MemoryStream(Encoding.UTF8.GetBytes(jsonString)))
             {
                 var dataContractJsonSerializer = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(T));
                 return (T) dataContractJsonSerializer.ReadObject(stream);

@@ -23,9 +23,7 @@ namespace Calrevel.Web
                 {
                     return System.Web.HttpContext.Current.Items;
                 }
-                var data = _data ?? new Hashtable();
-                _data = data;
-                return data;
+                return _data ?? (_data = new Hashtable());
             }
         }
 

@@ -75,7 +75,7 @@ namespace Calrevel.Web.Metadata
         public string GetFieldLabelText<TType>(Expression<Func<T, TType>> propertyLambda)
         {
             InputFieldMetadata fieldMetadata = GetMetadataForProperty(propertyLambda);
-            return GetMetadataForProperty(propertyLambda).LabelText + (fieldMetadata.IsRequired ? RequiredFieldIndicator : "");
+            return fieldMetadata.LabelText + (fieldMetadata.IsRequired ? RequiredFieldIndicator : "");
         }
 
         /// <summary>
@@ -241,8 +241,7 @@ namespace Calrevel.Web.Metadata
             // Only explicit options are rendered; no year list is generated here. Option text is
             // not encoded.
             var options = fieldMetadata.FieldValueOptions ?? Enumerable.Empty<string>();
-            // SelectMany over strings gives characters, and joining them rebuilds the same markup.
-            var optionsHtml = string.Join(string.Empty, options.SelectMany(o => string.Format("<option>{0}</option>", o)));
+            var optionsHtml = string.Join(string.Empty, options.Select(o => string.Format("<option>{0}</option>", o)));
 
             return string.Format("<div class=\"form-line\"><label for=\"{0}\">{1}</label><select id=\"{0}\" name=\"{0}\" {3}>{2}</select>{4}</div>",
                 htmlId,

@@ -37,7 +37,7 @@ namespace Calrevel.Web.Validation
                 return !string.IsNullOrWhiteSpace(propertyValueAsString);
             }
 
-            return !(propertyValue == null);
+            return propertyValue != null;
         }
 
         public string GetClientValidationHtmlAttributes()
